@@ -301,7 +301,7 @@ namespace ETC79GHz
             if (filename != "")
             {
                 // Opens in the folder of the last file, e.g. C:\fw\a.bin starts in C:\fw.
-                fd.InitialDirectory = filename.Substring(0, filename.LastIndexOf("\\"));
+                fd.InitialDirectory = Path.GetDirectoryName(filename);
             }
             if (fd.ShowDialog() == DialogResult.OK)
             {
