@@ -206,6 +206,221 @@ namespace ETC79GHz
         {
             get { return status; }
         }
+        protected static byte _CheckSum(byte[] buf, int start, int count)
+        {
+            int check = 0;
+            for (int i = 0; i < count; i++)
+                check += buf[start + i];
+            return (byte)(check & 0xFF);
+        }
+
+        /// <summary>
+        /// The transport calls this when bytes have arrived. It appends what _GetDataSize and
+        /// _GetData give to readBuf, records it in the data file while one is open, and hands each
+        /// whole frame with a good checksum to _ParsePackage. A frame whose checksum is wrong is
+        /// dropped and the search for a header goes on at the next byte; a partial frame waits in
+        /// readBuf for the rest.
+        /// </summary>
+        protected void ReceiveData()
+        {
+            bytesRead = Math.Min(_GetDataSize(), BUFFERSIZE - bufSize);
+            if (bytesRead <= 0)
+                return;
+            byte[] data = new byte[bytesRead];
+            _GetData(data, bytesRead);
+            Array.Copy(data, 0, readBuf, bufSize, bytesRead);
+            bufSize += bytesRead;
+            bytesTotal += bytesRead;
+            BinaryWriter sw = bin_sw;
+            if (sw != null)
+                sw.Write(data);
+            offset = 0;
+            while (bufSize - offset >= HEADSIZE + 2 + CHECKSIZE)
+            {
+                int len = readBuf[offset + 2] | (readBuf[offset + 3] << 8);
+                int total = len + HEADSIZE + 2 + CHECKSIZE;
+                if (readBuf[offset] != headFrame[0] || readBuf[offset + 1] != headFrame[1] || len == 0 || total > FRAMEMAXLEN)
+                {
+                    offset++;
+                    continue;
+                }
+                if (bufSize - offset < total)
+                    break;
+                if (_CheckSum(readBuf, offset + HEADSIZE, len + 2) != readBuf[offset + total - 1])
+                {
+                    offset++;
+                    continue;
+                }
+                byte[] payload = new byte[len];
+                Array.Copy(readBuf, offset + HEADSIZE + 2, payload, 0, len);
+                offset += total;
+                frames++;
+                _ParsePackage(payload);
+            }
+            Array.Copy(readBuf, offset, readBuf, 0, bufSize - offset);
+            bufSize -= offset;
+            offset = 0;
+        }
+
+        /// <summary>
+        /// Fills the fields of one reply, then sets cmdBytes to its code. Reply payloads start with
+        /// the code; the fields follow in machine byte order (floats are 4-byte singles):
+        /// 0x0A S_OK, 0xFF S_ERROR, 0x51 D_CFG_FAIL (S_ERROR), 0x99 CMD_TRACE, 0x4C CMD_ELIMTARGETS:
+        ///   the code only.
+        /// 0x11 CMD_VER, 0xFD CMD_WIFIVER: four version bytes, shown as 1.0.3.6.
+        /// 0x14 CMD_MODE: mode byte. 0x19 CMD_CNT, 0x6F CMD_TIMECAL: uint32.
+        /// 0x1F CMD_PARAM: range f@1, falltime f@5, width b@9, isMan b@10, direction b@11,
+        ///   correlation b@12, width2 f@13, detMinRange f@17, left width f@21 (negated, as sent),
+        ///   right width f@25, sensitivity f@29, rod position b@33 (34 bytes).
+        /// 0x85 CMD_SN, 0x87 CMD_MBSN: the number as ASCII text; status becomes S_OK.
+        /// 0x71 CMD_LOG: 16-byte records as ParaseLog reads them.
+        /// 0x15 CMD_TARGET: count b@1, then 9 bytes a target: number b, range uint16 mm, azimuth
+        ///   int16 in 0.1 degree, speed int16 in 0.1 km/h, amplitude uint16.
+        /// 0x50 CMD_RESULT: counter uint32@1, range f@5 (m), speed f@9 (km/h).
+        /// 0x32 D_CMD_PARAM: the 50-byte layout of _SendSetConfigCmd.
+        /// 0x3B D_CMD_DPARAM: low, high and alarm limit, int32@1, @5, @9.
+        /// 0x42 D_CMD_ADJUST_PARAM: the five uint16 fields of _SendSetAdjustTimeCmd at 1 to 9.
+        /// 0x49 D_MEM_DATA: 256 uint16 values. 0x35 D_CMD_FFT: the feature bytes after the code.
+        /// 0x36 D_CMD_DATA: id uint16@1, maxAmp int32@3, range f@7.
+        /// </summary>
+        private void _ParsePackage(byte[] p)
+        {
+            int code = p[0];
+            switch (code)
+            {
+                case S_OK:
+                case S_ERROR:
+                    status = code;
+                    break;
+                case D_CFG_FAIL:
+                    status = S_ERROR;
+                    break;
+                case CMD_VER:
+                    softversion = string.Format("{0}.{1}.{2}.{3}", p[1], p[2], p[3], p[4]);
+                    break;
+                case CMD_WIFIVER:
+                    wifiversion = string.Format("{0}.{1}.{2}.{3}", p[1], p[2], p[3], p[4]);
+                    break;
+                case CMD_MODE:
+                    mode = (WorkMode)p[1];
+                    break;
+                case CMD_CNT:
+                    counter = BitConverter.ToUInt32(p, 1);
+                    break;
+                case CMD_TIMECAL:
+                    timeCal = BitConverter.ToUInt32(p, 1);
+                    break;
+                case CMD_PARAM:
+                    range = BitConverter.ToSingle(p, 1);
+                    falltime = BitConverter.ToSingle(p, 5);
+                    width = (WidthMode)p[9];
+                    isMan = p[10] != 0;
+                    detDirection = (WorkDirection)p[11];
+                    correlation = (Correlation)p[12];
+                    width2 = BitConverter.ToSingle(p, 13);
+                    _detMinRange = BitConverter.ToSingle(p, 17);
+                    _leftRange = -BitConverter.ToSingle(p, 21);
+                    _rightRange = BitConverter.ToSingle(p, 25);
+                    _sensitivity = BitConverter.ToSingle(p, 29);
+                    _rodPos = (RodPos)p[33];
+                    break;
+                case CMD_SN:
+                    sn = Encoding.ASCII.GetString(p, 1, p.Length - 1);
+                    status = S_OK;
+                    break;
+                case CMD_MBSN:
+                    mbsn = Encoding.ASCII.GetString(p, 1, p.Length - 1);
+                    status = S_OK;
+                    break;
+                case CMD_LOG:
+                    for (int i = 1; i + 16 <= p.Length; i += 16)
+                    {
+                        byte[] rec = new byte[16];
+                        Array.Copy(p, i, rec, 0, 16);
+                        log_rec.Add(ParaseLog(rec));
+                        log_cnt++;
+                    }
+                    break;
+                case CMD_TARGET:
+                    targetsCnt = Math.Min(Math.Min((int)p[1], (p.Length - 2) / 9), MAX_TARGETS);
+                    targetContent[] t = new targetContent[targetsCnt];
+                    for (int i = 0; i < targetsCnt; i++)
+                    {
+                        int k = 2 + i * 9;
+                        int mm = BitConverter.ToUInt16(p, k + 1);
+                        int angle = BitConverter.ToInt16(p, k + 3);
+                        t[i].number = p[k];
+                        t[i].range = mm / 1000.0;
+                        t[i].azimuth = angle / 10.0;
+                        t[i].speed = BitConverter.ToInt16(p, k + 5) / 10.0;
+                        t[i].amp = BitConverter.ToUInt16(p, k + 7);
+                        t[i].x = t[i].range * Math.Sin(t[i].azimuth * Math.PI / 180);
+                        t[i].y = t[i].range * Math.Cos(t[i].azimuth * Math.PI / 180);
+                        if (aTarget != null && i < aTarget.Length && aTarget[i] != null)
+                            aTarget[i].AddPos(mm, angle);
+                    }
+                    targets = t;
+                    break;
+                case CMD_RESULT:
+                    counter = BitConverter.ToUInt32(p, 1);
+                    range = BitConverter.ToSingle(p, 5);
+                    volecity = BitConverter.ToSingle(p, 9);
+                    break;
+                case D_CMD_PARAM:
+                    ConfigParam c = new ConfigParam();
+                    c.rxChannelEn = p[1];
+                    c.txChannelEn = p[2];
+                    c.startFreqConst = BitConverter.ToSingle(p, 3);
+                    c.idleTimeConst = BitConverter.ToSingle(p, 7);
+                    c.adcStartTimeConst = BitConverter.ToSingle(p, 11);
+                    c.rampEndTime = BitConverter.ToSingle(p, 15);
+                    c.freqSlopeConst = BitConverter.ToSingle(p, 19);
+                    c.txStartTime = BitConverter.ToSingle(p, 23);
+                    c.numAdcSamples = BitConverter.ToUInt16(p, 27);
+                    c.digOutSampleRate = BitConverter.ToUInt16(p, 29);
+                    c.rxGain = BitConverter.ToUInt16(p, 31);
+                    c.txEnable = p[33];
+                    c.numLoops = BitConverter.ToUInt16(p, 34);
+                    c.framePeriodicity = BitConverter.ToUInt32(p, 36);
+                    c.minRangeIndex = BitConverter.ToUInt16(p, 40);
+                    c.maxRangeIndex = BitConverter.ToUInt16(p, 42);
+                    c.thresholdScale = BitConverter.ToUInt16(p, 44);
+                    c.txOutPowerBackoffCode = BitConverter.ToUInt32(p, 46);
+                    param = c;
+                    break;
+                case D_CMD_DPARAM:
+                    lowLimit = BitConverter.ToInt32(p, 1);
+                    highLimit = BitConverter.ToInt32(p, 5);
+                    alarmLimit = BitConverter.ToInt32(p, 9);
+                    break;
+                case D_CMD_ADJUST_PARAM:
+                    AdjustTimeParam a = new AdjustTimeParam();
+                    a.cntm = BitConverter.ToUInt16(p, 1);
+                    a.cntn = BitConverter.ToUInt16(p, 3);
+                    a.trig_wait_time = BitConverter.ToUInt16(p, 5);
+                    a.cnt_leave_trigger = BitConverter.ToUInt16(p, 7);
+                    a.cnt_leave_antifall = BitConverter.ToUInt16(p, 9);
+                    adjustParam = a;
+                    break;
+                case D_MEM_DATA:
+                    for (int i = 0; i < memData.Length && 2 + i * 2 < p.Length; i++)
+                        memData[i] = BitConverter.ToUInt16(p, 1 + i * 2);
+                    break;
+                case D_CMD_FFT:
+                    byte[] f = new byte[p.Length - 1];
+                    Array.Copy(p, 1, f, 0, f.Length);
+                    fftData = f;
+                    break;
+                case D_CMD_DATA:
+                    InfoData d = new InfoData();
+                    d.id = BitConverter.ToUInt16(p, 1);
+                    d.maxAmp = BitConverter.ToInt32(p, 3);
+                    d.range = BitConverter.ToSingle(p, 7);
+                    data = d;
+                    break;
+            }
+            cmdBytes = code;
+        }
         #endregion
 
         #region 自定义接口函数
@@ -231,14 +446,10 @@ namespace ETC79GHz
             // content must hold at least length bytes. Otherwise Array.Copy throws here, outside
             // the try, and the exception reaches the caller instead of the message box.
             Array.Copy(content, 0, pack, 4, length); // Data offset length = 4
-            int check = 0;
-            // The checksum is the low byte of the payload sum plus len taken as a whole number, so
-            // only the low length byte affects it. For len 513 (0x0201) it adds 0x01, not 0x01 +
-            // 0x02; the receiving side must compute it the same way.
-            for (int i = 0; i < len; i++)
-                check += pack[4 + i];
-            check += len;
-            pack[len + 4] = (byte)(check & 0xFF);
+            // The checksum is the low byte of the sum of every byte after 0x55 0xAA: both length
+            // bytes and the payload. For len 513 (0x0201) the length adds 0x01 + 0x02. ReceiveData
+            // checks replies by the same rule.
+            pack[len + 4] = _CheckSum(pack, 2, len + 2);
             // A transport exception is only shown to the user and the caller is not told. A
             // blocking request then runs through its timeouts and resends as if no reply had come.
             try
