@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -94,9 +95,21 @@ namespace DevExpress.XtraGrid
             base.OnDataSourceChanged(e);
         }
 
+        /// <summary>Writes the shown rows under their captions as an .xlsx workbook.</summary>
         public void ExportToXlsx(Stream stream, XtraPrinting.XlsxExportOptions options)
         {
-            throw new NotImplementedException();
+            DataTable table = new DataTable();
+            foreach (DataGridViewColumn c in Columns)
+                table.Columns.Add(c.HeaderText);
+            foreach (DataGridViewRow r in Rows)
+            {
+                if (r.IsNewRow) continue;
+                object[] values = new object[Columns.Count];
+                for (int i = 0; i < values.Length; i++)
+                    values[i] = options.TextExportMode == XtraPrinting.TextExportMode.Text ? r.Cells[i].FormattedValue : r.Cells[i].Value;
+                table.Rows.Add(values);
+            }
+            MiniExcelLibs.MiniExcel.SaveAs(stream, table);
         }
     }
 }

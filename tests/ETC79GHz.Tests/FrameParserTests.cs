@@ -89,5 +89,30 @@ namespace ETC79GHz.Tests
             link.Debug_SendHighLowDataCmd(new ushort[256]);
             Assert.Equal(Frame(new byte[] { 0x46 }.Concat(new byte[512]).ToArray()), link.Sent);
         }
+            private static byte[] Record(int id, int type, int d1, int d2, int d3, uint d4)
+        {
+            byte[] r = new byte[16];
+            BitConverter.GetBytes((ushort)id).CopyTo(r, 0);
+            BitConverter.GetBytes(86400u).CopyTo(r, 2);
+            r[6] = 2; r[7] = (byte)type; r[8] = (byte)d1; r[9] = (byte)d2;
+            BitConverter.GetBytes((ushort)d3).CopyTo(r, 10);
+            BitConverter.GetBytes(d4).CopyTo(r, 12);
+            return r;
+        }
+
+        [Fact]
+        public void LogRecordsOfEachTypeBecomeLines()
+        {
+            FakeLink link = new FakeLink();
+            byte[] records = new[] { Record(1, 1, 5, 6, 7, 0x01020304), Record(2, 3, 1, 2, 3, 0x00050006), Record(3, 4, 1, 2, 3, 42),
+                Record(4, 0x0A, 0x10, 0x02, 9, 0x00080007), Record(5, 0x30, 1, 2, 3, 4) }.SelectMany(r => r).ToArray();
+            link.Feed(Frame(new byte[] { 0x71 }.Concat(records).ToArray()));
+            Assert.Equal(5, link.Log_Cnt);
+            Assert.Equal("00001$2018-01-02 00:00:00-20$设备开机 软件版本：1.2.3.4 D1=5 D2=6 D3=7", link.Log_Rec[0]);
+            Assert.Equal("00002$2018-01-02 00:00:00-20$参数设置：1,2,3,5,6", link.Log_Rec[1]);
+            Assert.Equal("00003$2018-01-02 00:00:00-20$有车 当前计数：42 D1=1 D2=2 D3=3", link.Log_Rec[2]);
+            Assert.Equal("00004$2018-01-02 00:00:00-20$背景大小：频点8:[528], 频点9:[9], 频点10:[7], 频点11:[8]", link.Log_Rec[3]);
+            Assert.Equal("00005$2018-01-02 00:00:00-20$其他：type=48,D1=1,D2=2,D3=3,D4=4", link.Log_Rec[4]);
+        }
     }
 }
