@@ -18,7 +18,7 @@ namespace ETC79GHz
             Text = "ETC79GHz";
             ClientSize = new System.Drawing.Size(800, 600);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add("Firmware upgrade", null, delegate { using (ComTool.UpgradeForm f = new ComTool.UpgradeForm()) f.ShowDialog(this); });
+            menu.Items.Add("Firmware upgrade", null, delegate { OpenUpgrade(); });
             menu.Items.Add("Firmware burning", null, delegate { OpenBurning(); });
             menu.Items.Add("Log query", null, delegate { using (QueryLog f = new QueryLog(comm)) f.ShowDialog(this); });
             StatusStrip status = new StatusStrip();
@@ -38,6 +38,17 @@ namespace ETC79GHz
                     Localize_main.main_ver, comm.Softversion, Localize_main.main_rd_sn, comm.GetSN());
             else
                 lblStatus.Text = Localize_main.main_dev_con_fail;
+        }
+
+        /// <summary>
+        /// The upgrade may open the radar's own port, so the link is closed meanwhile.
+        /// </summary>
+        private void OpenUpgrade()
+        {
+            comm.DisConnection();
+            using (ComTool.UpgradeForm f = new ComTool.UpgradeForm())
+                f.ShowDialog(this);
+            Connect();
         }
 
         /// <summary>

@@ -97,6 +97,8 @@ namespace ComTool
                 }
                 btnCom.Text = ETC79GHz.Properties.Localize_Burning.UF_Upgrade_Disconnect;
                 btnCom.Tag = "1";
+                timerAutoSend.Interval = 10;
+                timerAutoSend.Enabled = Type.GetType("Mono.Runtime") != null;
                 SerOrWifi = 0;
                 this.SendToUI(ETC79GHz.Properties.Localize_Burning.UF_Upgrade_mode);
                 btnCom.BackColor = Color.Green;
@@ -119,6 +121,9 @@ namespace ComTool
         }
         private void timerAutoSend_Tick(object sender, EventArgs e)
         {
+            // Runs only under Mono, whose SerialPort never raises DataReceived.
+            if (ComDevice.IsOpen && ComDevice.BytesToRead > 0)
+                ComDevice_DataReceived(ComDevice, null);
         }
         private void Send_Byte(byte[] sendbuff, int len)
         {
@@ -717,10 +722,10 @@ namespace ComTool
             Count = 0;
             RecBuffer.Initialize();
             SocketFlags f = new SocketFlags();
-            EndPoint point = new IPEndPoint(IPAddress.Parse("192.168.4.1"), 20000);
+            EndPoint point = new IPEndPoint(IPAddress.Parse(ETC79GHz.Properties.Settings.Default.UnitAddress), ETC79GHz.Properties.Settings.Default.UnitPort);
             try
             {
-                // Every frame goes to the unit's fixed address and port.
+                // Every frame goes to the unit's address and port from the settings.
                 client.SendTo(sendbuffer, size, f, point);
             }
             catch (ObjectDisposedException)

@@ -1,7 +1,8 @@
 namespace ETC79GHz.Properties
 {
     /// <summary>
-    /// User settings kept between runs: the firmware file last chosen and the last log range.
+    /// User settings kept between runs: the firmware file last chosen and the last log range. The
+    /// unit's Wi-Fi address and port come from the application's config file.
     /// </summary>
     internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
     {
@@ -34,6 +35,20 @@ namespace ETC79GHz.Properties
         {
             get { return ((int)(this["endRec"])); }
             set { this["endRec"] = value; }
+        }
+    
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("192.168.4.1")]
+        public string UnitAddress
+        {
+            get { return ((string)(this["UnitAddress"])); }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("20000")]
+        public int UnitPort
+        {
+            get { return ((int)(this["UnitPort"])); }
         }
     }
 }
