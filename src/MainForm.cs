@@ -12,6 +12,13 @@ namespace ETC79GHz
     {
         private CommSerial comm = new CommSerial();
         private ToolStripStatusLabel lblStatus = new ToolStripStatusLabel();
+        private PictureBox roadBox = new PictureBox();
+        private PictureBox polarBox = new PictureBox();
+        private Timer viewTimer = new Timer();
+        private Road road;
+        private PolarDiagram polar;
+        private uint lastCounter;
+        private int cars;
 
         public MainForm()
         {
@@ -21,23 +28,99 @@ namespace ETC79GHz
             menu.Items.Add("Firmware upgrade", null, delegate { OpenUpgrade(); });
             menu.Items.Add("Firmware burning", null, delegate { OpenBurning(); });
             menu.Items.Add("Log query", null, delegate { using (QueryLog f = new QueryLog(comm)) f.ShowDialog(this); });
+            roadBox.Dock = DockStyle.Top;
+            roadBox.Height = 260;
+            roadBox.BackColor = System.Drawing.Color.FromArgb(48, 48, 48);
+            roadBox.Paint += delegate (object s, PaintEventArgs e) { if (road != null) road.Update(e.Graphics); };
+            polarBox.Dock = DockStyle.Fill;
+            polarBox.BackColor = System.Drawing.Color.Black;
+            polarBox.Paint += PolarPaint;
+            Controls.Add(polarBox);
+            Controls.Add(roadBox);
+            viewTimer.Interval = 100;
+            viewTimer.Tick += ViewTick;
             StatusStrip status = new StatusStrip();
             status.Items.Add(lblStatus);
             Controls.Add(status);
             Controls.Add(menu);
             MainMenuStrip = menu;
             Shown += delegate { Connect(); };
-            FormClosed += delegate { comm.DisConnection(); };
+            FormClosed += delegate { Disconnect(); };
         }
 
+        /// <summary>
+        /// Connects, sets the lane view from the unit's parameters and starts the target stream.
+        /// </summary>
         private void Connect()
         {
             lblStatus.Text = Localize_main.main_wait;
-            if (comm.AutoConnection())
-                lblStatus.Text = string.Format("{0} {1}  {2}: {3}  {4}: {5}", Localize_main.main_dev_con_ok, comm.PortName,
-                    Localize_main.main_ver, comm.Softversion, Localize_main.main_rd_sn, comm.GetSN());
-            else
+            if (!comm.AutoConnection())
+            {
                 lblStatus.Text = Localize_main.main_dev_con_fail;
+                return;
+            }
+            lblStatus.Text = string.Format("{0} {1}  {2}: {3}  {4}: {5}", Localize_main.main_dev_con_ok, comm.PortName,
+                Localize_main.main_ver, comm.Softversion, Localize_main.main_rd_sn, comm.GetSN());
+            comm.ReadParameters();
+            road = new Road(3.5, roadBox.Width, roadBox.Height);
+            road.RadarRodPos = comm.RodPos;
+            road.DetRangeMin = comm.DetMinRange;
+            road.DetRangeMax = comm.Range;
+            road.TrigRange = -comm.LeftRange;
+            road.TrigWidth = comm.RightRange;
+            road.Direct = comm.DetDirection != WorkDirection.LeftToRight;
+            int radius = Math.Min(polarBox.Height - 20, polarBox.Width / 2 - 20);
+            polar = new PolarDiagram(new System.Drawing.Point(polarBox.Width / 2, polarBox.Height - 10), radius, 2.0);
+            Target[] targets = new Target[8];
+            for (int i = 0; i < targets.Length; i++)
+            {
+                targets[i] = new Target(polar);
+                targets[i].IsTrack = true;
+                targets[i].TarColor = i;
+            }
+            comm.ATarget = targets;
+            lastCounter = comm.Counter;
+            cars = 0;
+            comm.StartTransTargets();
+            viewTimer.Start();
+        }
+
+        private void Disconnect()
+        {
+            viewTimer.Stop();
+            if (comm.PortName != null)
+                comm.StopTransTargets();
+            comm.DisConnection();
+        }
+
+        /// <summary>
+        /// A count result from the unit adds a car at its range and speed; the oldest of more than
+        /// two is taken away.
+        /// </summary>
+        private void ViewTick(object sender, EventArgs e)
+        {
+            if (comm.Counter != lastCounter)
+            {
+                lastCounter = comm.Counter;
+            cars = 0;
+                road.AddCar(new Car(road.Height / 2, comm.Range, comm.Volecity));
+                if (++cars > 2)
+                    road.DeleteCar();
+            }
+            roadBox.Invalidate();
+            polarBox.Invalidate();
+        }
+
+        private void PolarPaint(object sender, PaintEventArgs e)
+        {
+            if (polar == null)
+                return;
+            polar.Draw(e.Graphics);
+            foreach (Target t in comm.ATarget)
+            {
+                if (t.Track.Count > 0)
+                    t.DrawTarget(e.Graphics);
+            }
         }
 
         /// <summary>
@@ -45,7 +128,7 @@ namespace ETC79GHz
         /// </summary>
         private void OpenUpgrade()
         {
-            comm.DisConnection();
+            Disconnect();
             using (ComTool.UpgradeForm f = new ComTool.UpgradeForm())
                 f.ShowDialog(this);
             Connect();
@@ -66,7 +149,7 @@ namespace ETC79GHz
                 MessageBox.Show(Localize_main.main_dev_con_fail, Localize_main.main_error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            comm.DisConnection();
+            Disconnect();
             SerialPort port = new SerialPort(name, CommSerial.BAUDRATE);
             try
             {

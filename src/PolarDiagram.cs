@@ -32,6 +32,25 @@ namespace ETC79GHz
         }
 
         /// <summary>
+        /// Draws range rings every half metre and the edges of the radar's field (28 degrees each
+        /// side).
+        /// </summary>
+        public void Draw(Graphics g)
+        {
+            using (Pen pen = new Pen(Color.DimGray, 1))
+            {
+                for (double r = 0.5; r <= maxRange; r += 0.5)
+                {
+                    int px = (int)Math.Round(r * radius / maxRange);
+                    g.DrawArc(pen, origin.X - px, origin.Y - px, 2 * px, 2 * px, 180, 180);
+                    g.DrawString(r + "m", SystemFonts.DefaultFont, Brushes.Gray, origin.X + 2, origin.Y - px);
+                }
+                g.DrawLine(pen, origin, ConverToPos(maxRange, -28));
+                g.DrawLine(pen, origin, ConverToPos(maxRange, 28));
+            }
+        }
+
+        /// <summary>
         /// Screen point of a distance in mm and an angle in tenths of a degree, as the radar
         /// reports them.
         /// </summary>

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.Collections.Generic;
 
@@ -213,6 +213,17 @@ namespace ETC79GHz
 
         private void InitRoad()
         {
+            // The road's height is shared out among its lanes, numbered from 1 at the top.
+            lstLanes = new List<Lane>();
+            int laneHeight = Height / Lanes;
+            for (int i = 0; i < Lanes; i++)
+            {
+                Lane l = new Lane(new System.Drawing.Point(Origin.X, Origin.Y + i * laneHeight), laneHeight, Width);
+                l.Number = i + 1;
+                // A lane's Direct means traffic toward larger X; the road's means toward smaller X.
+                l.Direct = !Direct;
+                lstLanes.Add(l);
+            }
         }
 
 
@@ -474,7 +485,16 @@ namespace ETC79GHz
 
         public void Update(Graphics g)
         {
-
+            foreach (Lane l in lstLanes)
+            {
+                l.Direct = !Direct;
+                l.DrawLane(g, DashPen);
+                l.DrawDirection(g);
+                if (lstCar.Count > 0)
+                    l.DrawSpeed(g, (int)lstCar[lstCar.Count - 1].Speed);
+            }
+            DrawRoad(g);
+            DrawCar(g);
         }
         #endregion
     }

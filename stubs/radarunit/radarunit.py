@@ -184,7 +184,7 @@ class Unit:
     # --- streams -----------------------------------------------------------------------------------
     def tick(self):
         out, now = [], time.time()
-        if self.next_vehicle and now >= self.next_vehicle:
+        if self.next_vehicle and now >= self.next_vehicle and self.vehicle_start is None:
             self.vehicle_start = now
             self.next_vehicle = now + self.a.vehicle_period
         if self.vehicle_start is not None:
