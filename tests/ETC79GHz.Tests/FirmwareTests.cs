@@ -50,10 +50,7 @@ namespace ETC79GHz.Tests
             };
             closer.Start();
             b.PerformClick();
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
-            while (!done() && !t.End(ms))
-                Application.DoEvents();
+            UnitFixture.WaitFor(ms, done);
             closer.Stop();
         }
 

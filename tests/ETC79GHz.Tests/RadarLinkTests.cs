@@ -19,14 +19,6 @@ namespace ETC79GHz.Tests
             this.unit = unit;
         }
 
-        private static void WaitFor(Func<bool> done)
-        {
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
-            while (!done() && !t.End(8000))
-                Application.DoEvents();
-        }
-
         [Fact]
         public void ReadsReturnTheUnitsValues()
         {
@@ -77,7 +69,7 @@ namespace ETC79GHz.Tests
             try
             {
                 Assert.True(comm.SendReadLogCmd(0, 1));
-                WaitFor(() => comm.Log_Cnt >= 1);
+                UnitFixture.WaitFor(8000, () => comm.Log_Cnt >= 1);
                 Assert.Equal(1, comm.Log_Cnt);
                 Assert.StartsWith("00000$", comm.Log_Rec[0]);
                 Assert.Contains("1.0.3.6", comm.Log_Rec[0]);
@@ -94,7 +86,7 @@ namespace ETC79GHz.Tests
                 PolarDiagram polar = new PolarDiagram(new System.Drawing.Point(200, 200), 200, 2.0);
                 comm.ATarget = new[] { new Target(polar), new Target(polar) };
                 comm.StartTransTargets();
-                WaitFor(() => comm.ATarget[0].Track.Count > 3);
+                UnitFixture.WaitFor(8000, () => comm.ATarget[0].Track.Count > 3);
                 comm.StopTransTargets();
                 Assert.True(comm.ATarget[0].Track.Count > 3);
                 Assert.Equal(2, comm.Targets.Length);
@@ -141,7 +133,7 @@ namespace ETC79GHz.Tests
                 comm.Debug_SendHighLowDataCmd(table);
                 System.Threading.Thread.Sleep(300);
                 comm.Debug_SendReadMemDataCmd(MemDataType.High);
-                WaitFor(() => comm.MemData[255] != 0);
+                UnitFixture.WaitFor(8000, () => comm.MemData[255] != 0);
                 Assert.Equal(table, comm.MemData);
             }
             finally { comm.DisConnection(); }

@@ -47,6 +47,15 @@ namespace ETC79GHz.Tests
             return comm;
         }
 
+        /// <summary>Pumps messages until done says so or ms have passed.</summary>
+        internal static void WaitFor(int ms, Func<bool> done)
+        {
+            TimeOutWrapper t = new TimeOutWrapper();
+            t.Begin();
+            while (!done() && !t.End(ms))
+                System.Windows.Forms.Application.DoEvents();
+        }
+
         public void Dispose()
         {
             unit.Kill();
