@@ -261,8 +261,10 @@ namespace ETC79GHz
             byte[] data = null;
             TimeOutWrapper timeOutWrapper = new TimeOutWrapper();
             timeOutWrapper.Begin();
-            // Busy-polls while pumping window messages, so UI event handlers can run inside this
-            // wait. On success every buffered byte is consumed and discarded, not only m.
+            // Busy-polls. On a thread with a message loop it pumps window messages, so UI event
+            // handlers can run inside this wait; on a worker thread it pumps none, since the X11
+            // driver under Mono shares one display connection with the UI thread. On success every
+            // buffered byte is consumed and discarded, not only m.
             while (true)
             {
                 count = this._GetDataSize();
@@ -283,7 +285,8 @@ namespace ETC79GHz
                     }
                     return false; //timeout
                 }
-                Application.DoEvents();
+                if (Application.MessageLoop)
+                    Application.DoEvents();
             }
         }
     }
