@@ -102,7 +102,6 @@ namespace ETC79GHz
             if (comm.Counter != lastCounter)
             {
                 lastCounter = comm.Counter;
-            cars = 0;
                 road.AddCar(new Car(road.Height / 2, comm.Range, comm.Volecity));
                 if (++cars > 2)
                     road.DeleteCar();
