@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using System.Drawing;
 using System.Collections.Generic;
 
@@ -220,8 +220,6 @@ namespace ETC79GHz
             {
                 Lane l = new Lane(new System.Drawing.Point(Origin.X, Origin.Y + i * laneHeight), laneHeight, Width);
                 l.Number = i + 1;
-                // A lane's Direct means traffic toward larger X; the road's means toward smaller X.
-                l.Direct = !Direct;
                 lstLanes.Add(l);
             }
         }
@@ -487,6 +485,7 @@ namespace ETC79GHz
         {
             foreach (Lane l in lstLanes)
             {
+                // A lane's Direct means traffic toward larger X; the road's means toward smaller X.
                 l.Direct = !Direct;
                 l.DrawLane(g, DashPen);
                 l.DrawDirection(g);
