@@ -122,6 +122,7 @@ namespace ETC79GHz
                 FileStream fs = File.OpenRead(filename);
                 byte[] alldata = new byte[filesize];
                 fs.Read(alldata, 0, (int)filesize);
+                fs.Close();
                 // A file whose first four bytes are "SDK2" has a 16-byte header that is not sent.
                 // filesize then becomes the payload length, e.g. 1016 bytes on disk gives 1000.
                 if (alldata[0] == 'S' && alldata[1] == 'D' && alldata[2] == 'K' && alldata[3] == '2')
@@ -149,7 +150,6 @@ namespace ETC79GHz
                     isFrameFull = false;
                     remainSize = (int)(filesize % FRAME_SIZE);
                 }
-                fs.Close();
             }
             catch (Exception e)
             {
@@ -213,8 +213,9 @@ namespace ETC79GHz
                 br += remainSize;
             }
 
-            // i equals frames after the loop, so this sets 90.
-            SetProgress(progressBarControl1, i * 80 / frames + 10);
+            // i equals frames after the loop, so this sets 90; a file shorter than one frame has no
+            // full frames and goes straight to 90.
+            SetProgress(progressBarControl1, frames == 0 ? 90 : i * 80 / frames + 10);
             // -------- check upgrade result
             burningComm.SendGetStatusCmd();
             burningComm.ReadStatus(4, 300);
@@ -361,15 +362,16 @@ namespace ETC79GHz
             // and text width 60 puts the text 70 px from the left.
             if (!isSuccess)
             {
-                Rectangle bounds = e.ClipRectangle; //渲染区域  
+                Rectangle bounds = progressBarControl1.ClientRectangle; //渲染区域  
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
-                e.Graphics.FillRectangle(new SolidBrush(Color.Red), bounds);
+                e.Graphics.FillRectangle(Brushes.Red, bounds);
                 string txt = Properties.Localize_Burning.BF_Start_fail;
-                Font tfont = new Font(new FontFamily("Arial"), 9.5f);
+                Font tfont = new Font("Arial", 9.5f);
                 SizeF ts = e.Graphics.MeasureString(txt, tfont);
-                e.Graphics.DrawString(txt, tfont, new SolidBrush(Color.Black), new Point(bounds.X + (int)(bounds.Width - ts.Width) / 2, bounds.Y + (int)(bounds.Height - ts.Height) / 2));
+                e.Graphics.DrawString(txt, tfont, Brushes.Black, new Point(bounds.X + (int)(bounds.Width - ts.Width) / 2, bounds.Y + (int)(bounds.Height - ts.Height) / 2));
+                tfont.Dispose();
             }
         }
 

@@ -39,7 +39,7 @@ namespace ETC79GHz.Tests
         }
 
         /// <summary>Clicks, pumping messages and closing message boxes until done says so.</summary>
-        private static void ClickAndWait(Button b, Func<bool> done, int ms)
+        internal static void ClickAndWait(Button b, Func<bool> done, int ms)
         {
             Timer closer = new Timer();
             closer.Interval = 200;
@@ -78,6 +78,10 @@ namespace ETC79GHz.Tests
             string file = Firmware(240 * 4 + 40, false);
             string log = Burn(file);
             Assert.Contains(Properties.Localize_Burning.BF_Start_finished, log);
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(unit.ImagePath));
+
+            file = Firmware(100, false);
+            Assert.Contains(Properties.Localize_Burning.BF_Start_finished, Burn(file));
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(unit.ImagePath));
         }
 
