@@ -1909,7 +1909,7 @@ namespace ETC79GHz
                 Application.DoEvents();
             }
             // Reached only after three attempts without S_OK or S_ERROR.
-            return true;
+            return false;
         }
         /// <summary>
         /// 取消剔除虚假车.
@@ -1939,7 +1939,7 @@ namespace ETC79GHz
                 Application.DoEvents();
             }
             // Reached only after three attempts without S_OK or S_ERROR.
-            return true;
+            return false;
         }
         public bool GetEliminateTargets()
         {
@@ -2387,7 +2387,7 @@ namespace ETC79GHz
             int sendCount = 0;
             // Clamps the count so startFrame + count stays within 65535. Example: startFrame 100,
             // size 50 sends 50; startFrame 65000, size 1000 sends 535.
-            if ((65535 - startFrame) > (size + 1))
+            if ((65535 - startFrame) > size)
             {
                 sendCount = size;
             }

@@ -76,6 +76,14 @@ namespace ETC79GHz.Tests
         }
 
         [Fact]
+        public void EliminateRequestsThatAreNeverAnsweredFail()
+        {
+            FakeLink link = new FakeLink();
+            Assert.False(link.EliminateFalseTargets());
+            Assert.False(link.CancelEliminateTargets());
+        }
+
+        [Fact]
         public void LongFramesCountBothLengthBytesInTheChecksum()
         {
             FakeLink link = new FakeLink();
