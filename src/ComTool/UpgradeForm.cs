@@ -234,7 +234,7 @@ namespace ComTool
             byte[] CopyUpgradeCmd = { 0x55, 0xAA, 0x01, 0x00, 0xA8, 0xA9 };//发送拷贝指令
             byte[] baseaddr = new byte[1024];
             byte[] VersionCmd = { 0x55, 0xAA, 0x01, 0x00, 0x10, 0x11 };//发送版本号读取指令
-            if (!File.Exists(textBox1.Text))
+            if (!File.Exists(write_path))
             {
                 this.SendToUI(ETC79GHz.Properties.Localize_Burning.UF_Upgrade_select);
                 isUpdate = false;
@@ -278,7 +278,6 @@ namespace ComTool
             //读取固件信息
             this.SendToUI(ETC79GHz.Properties.Localize_Burning.UF_Upgrade_loading);
 
-            write_path = textBox1.Text;
             //分割发送
             FileStream Read_fs = new FileStream(write_path, FileMode.Open, FileAccess.Read);
             BinaryReader Read_br = new BinaryReader(Read_fs);
@@ -688,6 +687,8 @@ namespace ComTool
                 PackageNumber = 0;
                 progressBar1.Value = 0;
                 label6.Text = 0 + "%";
+                // The worker reads the chosen file through write_path, never from the text box.
+                write_path = textBox1.Text;
                 Thread UpdateThread = new Thread(new ThreadStart(update));
                 // The UI language is copied so localized messages sent from the worker thread
                 // match the form.
@@ -794,6 +795,7 @@ namespace ComTool
                 }
                 catch (SocketException)
                 {
+                    client.Close();
                     System.Windows.Forms.MessageBox.Show(ETC79GHz.Properties.Localize_Burning.UF_Upgrade_ip_check);
                     return;
                 }
