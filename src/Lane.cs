@@ -75,6 +75,7 @@ namespace ETC79GHz
             g.DrawString(speed.ToString() + "Km/h", font, brush, point);
             brush.Dispose();
             font.Dispose();
+            fontFamily.Dispose();
         }
         /// <summary>
         /// 绘制方向标识
@@ -123,6 +124,7 @@ namespace ETC79GHz
             brush.Dispose();
             arrow.Dispose();
             font.Dispose();
+            fontFamily.Dispose();
         }
         /// <summary>
         /// 绘制车道

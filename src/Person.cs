@@ -50,12 +50,13 @@ namespace ETC79GHz
             {
                 Point point = new Point(this.Position.X + i, this.Position.Y);
                 Rectangle myRectangle = new Rectangle(point, this.Size);
-                g.FillEllipse(new SolidBrush(SystemColors.ButtonShadow), myRectangle); //绘出人形设备
+                g.FillEllipse(SystemBrushes.ButtonShadow, myRectangle); //绘出人形设备
             }
 
             Point point1 = new Point(this.Position.X + 1, this.Position.Y);
             Rectangle myRectangle1 = new Rectangle(point1, this.Size);
-            g.FillEllipse(new SolidBrush(color), myRectangle1);
+            using (SolidBrush brush = new SolidBrush(color))
+                g.FillEllipse(brush, myRectangle1);
 
         }
 

@@ -205,8 +205,11 @@ namespace ETC79GHz
             if (dashpen != null) { dashpen.Dispose(); dashpen = null; }
             if (solidpen != null) { solidpen.Dispose(); solidpen = null; }
             if (middlepen != null) { middlepen.Dispose(); middlepen = null; }
+            if (apen != null) { apen.Dispose(); apen = null; }
+            if (arrow != null) { arrow.Dispose(); arrow = null; }
 
             if (font != null) { font.Dispose(); }
+            fontFamily.Dispose();
         }
 
         #region 方法
@@ -366,9 +369,10 @@ namespace ETC79GHz
         public void DrawRoad(Graphics g)
         {
             //  绘制垂直立杆
-            g.DrawLine(new Pen(System.Drawing.Color.WhiteSmoke, 3),
-                new System.Drawing.Point(rodX, Origin.Y - 5),
-                new System.Drawing.Point(rodX, Origin.Y + Height + 5));
+            using (Pen rodPen = new Pen(System.Drawing.Color.WhiteSmoke, 3))
+                g.DrawLine(rodPen,
+                    new System.Drawing.Point(rodX, Origin.Y - 5),
+                    new System.Drawing.Point(rodX, Origin.Y + Height + 5));
 
             //  画虚线 > --
             g.DrawLine(DashPen, new System.Drawing.Point(Origin.X, Origin.Y), new System.Drawing.Point(Origin.X + Width, Origin.Y));
@@ -393,14 +397,14 @@ namespace ETC79GHz
                            new System.Drawing.Point(RadarPos.X + (i) * internal_chi, Origin.Y + Height + 20));
 
                 string str = string.Format("{0}m", i);
-                g.DrawString(str, font, new System.Drawing.SolidBrush(System.Drawing.Color.Silver),
+                g.DrawString(str, font, System.Drawing.Brushes.Silver,
                     new System.Drawing.Point(RadarPos.X - 10 + (i) * internal_chi, Origin.Y - 35));
 
                 g.DrawLine(MiddlePen, new System.Drawing.Point(RadarPos.X - i * internal_chi, Origin.Y - 20),
                           new System.Drawing.Point(RadarPos.X - i * internal_chi, Origin.Y + Height + 20));
 
                 string str2 = string.Format("{0}m", i);
-                g.DrawString(str2, font, new System.Drawing.SolidBrush(System.Drawing.Color.Silver),
+                g.DrawString(str2, font, System.Drawing.Brushes.Silver,
                     new System.Drawing.Point(RadarPos.X - 10 - i * internal_chi, Origin.Y - 35));
             }
 

@@ -174,7 +174,7 @@ namespace ETC79GHz
 
             fontFamily = new FontFamily("Consolas");
             font = new Font(fontFamily, 8, FontStyle.Regular);
-
+            PointSize = 8;
 
             // The relative path is resolved against the process working directory.
             Image myBitmap = Image.FromFile("person.png");
@@ -184,6 +184,7 @@ namespace ETC79GHz
              // Get the thumbnail
               myThumbnail = myBitmap.GetThumbnailImage(30, 30, myCallback, 
                             IntPtr.Zero);
+            myBitmap.Dispose();
         }
 
         public double Cur_x

@@ -52,6 +52,14 @@ namespace ETC79GHz.Tests
             Assert.Equal(new Point(100, 200), t.CPos);
             t.UpdateTrack();
             Assert.Equal(new[] { new Point(225, 157), new Point(100, 200) }, t.Track);
+
+            Target placed = new Target(polar, 1.0, 30);
+            using (Bitmap bmp = new Bitmap(400, 400))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                placed.DrawTarget(g);
+                Assert.Equal(Color.LightSkyBlue.ToArgb(), bmp.GetPixel(225, 157).ToArgb());
+            }
         }
     }
 }
