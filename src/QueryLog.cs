@@ -61,13 +61,12 @@ namespace ETC79GHz
             if (string.IsNullOrEmpty(te_startRec.Text) || string.IsNullOrEmpty(te_endRec.Text) || com == null)
                 return;
 
-            start = Convert.ToUInt16(this.te_startRec.Text);
-            end = Convert.ToUInt16(this.te_endRec.Text);
-            // The range is inclusive: start 10 and end 19 gives size 10. End below start gives
-            // size 0 or less and is rejected below.
+            bool isNumber = int.TryParse(this.te_startRec.Text, out start) & int.TryParse(this.te_endRec.Text, out end);
+            // The range is inclusive: start 10 and end 19 gives size 10. Text that is no number,
+            // a negative start, end below start (size 0 or less) or end above 65535 is rejected below.
             size = end - start + 1;
 
-            if( size <= 0 || end > UInt16.MaxValue )
+            if( !isNumber || start < 0 || size <= 0 || end > UInt16.MaxValue )
             {
                 MessageBox.Show(Properties.Localize_main.log_query_input_msg, Properties.Localize_main.main_error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -177,15 +176,15 @@ namespace ETC79GHz
             {
                 try
                 {
-                    System.IO.FileStream stream = (System.IO.FileStream)fdlg.OpenFile();
+                    using (System.IO.FileStream stream = (System.IO.FileStream)fdlg.OpenFile())
+                    {
+                        DevExpress.XtraPrinting.XlsxExportOptions options = new DevExpress.XtraPrinting.XlsxExportOptions();
+                        options.TextExportMode = DevExpress.XtraPrinting.TextExportMode.Value;
+                        options.FitToPrintedPageWidth = true; 
+                        options.ShowGridLines = false;
 
-                    DevExpress.XtraPrinting.XlsxExportOptions options = new DevExpress.XtraPrinting.XlsxExportOptions();
-                    options.TextExportMode = DevExpress.XtraPrinting.TextExportMode.Value;
-                    options.FitToPrintedPageWidth = true; 
-                    options.ShowGridLines = false;
-
-                    this.gridControl2.ExportToXlsx(stream, options);
-                    stream.Close();
+                        this.gridControl2.ExportToXlsx(stream, options);
+                    }
                     DevExpress.XtraEditors.XtraMessageBox.Show(Properties.Localize_main.log_export_ok, Properties.Localize_main.main_promt);
                 }
                 catch (Exception)

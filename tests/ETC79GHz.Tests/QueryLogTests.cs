@@ -45,6 +45,10 @@ namespace ETC79GHz.Tests
                     Assert.Equal(2, rows.Count);
                     Assert.Equal("00001", rows[1]["No."]);
                     Assert.Equal(table.Rows[0]["status"], rows[0]["Status"]);
+
+                    f.Controls.Find("te_endRec", true)[0].Text = "70000";
+                    FirmwareTests.ClickAndWait((Button)f.Controls.Find("btn_query", true)[0], () => false, 0);
+                    Assert.Equal(1, Properties.Settings.Default.endRec);
                 }
             }
             finally { comm.DisConnection(); }
