@@ -436,25 +436,24 @@ namespace ETC79GHz
             // payload, and one checksum byte, so the array is length + 5 bytes. For the read-mode
             // request (payload 0x13, length 1) the frame is 55 AA 01 00 13 14.
             byte[] pack = new byte[length + HEADSIZE + 2 + CHECKSIZE];
-            int len = length;
             for (int i = 0; i < HEADSIZE; i++)
                 pack[i] = headFrame[i];
             // The length field is 16 bits, so a payload length above 65535 would lose its high
             // bits here.
-            pack[2] = (byte)(len & 0xFF);
-            pack[3] = (byte)((len >> 8) & 0xFF);
+            pack[2] = (byte)(length & 0xFF);
+            pack[3] = (byte)((length >> 8) & 0xFF);
             // content must hold at least length bytes. Otherwise Array.Copy throws here, outside
             // the try, and the exception reaches the caller instead of the message box.
             Array.Copy(content, 0, pack, 4, length); // Data offset length = 4
             // The checksum is the low byte of the sum of every byte after 0x55 0xAA: both length
-            // bytes and the payload. For len 513 (0x0201) the length adds 0x01 + 0x02. ReceiveData
-            // checks replies by the same rule.
-            pack[len + 4] = _CheckSum(pack, 2, len + 2);
+            // bytes and the payload. For length 513 (0x0201) the length adds 0x01 + 0x02.
+            // ReceiveData checks replies by the same rule.
+            pack[length + 4] = _CheckSum(pack, 2, length + 2);
             // A transport exception is only shown to the user and the caller is not told. A
             // blocking request then runs through its timeouts and resends as if no reply had come.
             try
             {
-                _SendData(pack, len + 4 + 1);
+                _SendData(pack, length + 4 + 1);
             }
             catch (Exception exp)
             {
@@ -538,10 +537,9 @@ namespace ETC79GHz
             byte[] buffer = new byte[32];
             // The value goes out as a 4-byte single-precision float in machine byte order. Digits
             // beyond about seven significant places are lost in the narrowing.
-            float range2 = (float)range;
             buffer[0] = 0x1A;
-            byte[] num = BitConverter.GetBytes(range2);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes((float)range);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         /// <summary>
@@ -551,10 +549,9 @@ namespace ETC79GHz
         private void _SendSetTimeCmd(double time)
         {
             byte[] buffer = new byte[32];
-            float num = (float)time;
             buffer[0] = 0x1B;
-            byte[] n = BitConverter.GetBytes(num);
-            Array.Copy(n, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes((float)time);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         /// <summary>
@@ -575,18 +572,17 @@ namespace ETC79GHz
             buffer[0] = 0x1D;
             // The on/off flag is sent as 0x01 or 0x00 in payload byte 1.
             if (isOpen)
-                buffer[1] = (byte)0x01;
+                buffer[1] = 0x01;
             else
-                buffer[1] = (byte)0x00;
+                buffer[1] = 0x00;
             _SendPackage(2, buffer);
         }
         private void _SendSetWidthCmd2(float width)
         {
             byte[] buffer = new byte[32];
-            float width2 = (float)width;
             buffer[0] = 0x22;
-            byte[] num = BitConverter.GetBytes(width2);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(width);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         private void _SendSetDetDirectionCmd(WorkDirection direction)
@@ -626,42 +622,42 @@ namespace ETC79GHz
             buffer[0] = 0x30;
             buffer[1] = param.rxChannelEn;
             buffer[2] = param.txChannelEn;
-            byte[] num = BitConverter.GetBytes(param.startFreqConst);
-            Array.Copy(num, 0, buffer, 3, 4);
-            num = BitConverter.GetBytes(param.idleTimeConst); ;
-            Array.Copy(num, 0, buffer, 7, 4);
-            num = BitConverter.GetBytes(param.adcStartTimeConst);
-            Array.Copy(num, 0, buffer, 11, 4);
-            num = BitConverter.GetBytes(param.rampEndTime);
-            Array.Copy(num, 0, buffer, 15, 4);
-            num = BitConverter.GetBytes(param.freqSlopeConst);
-            Array.Copy(num, 0, buffer, 19, 4);
-            num = BitConverter.GetBytes(param.txStartTime);
-            Array.Copy(num, 0, buffer, 23, 4);
-            num = BitConverter.GetBytes(param.numAdcSamples);
+            byte[] bytes = BitConverter.GetBytes(param.startFreqConst);
+            Array.Copy(bytes, 0, buffer, 3, 4);
+            bytes = BitConverter.GetBytes(param.idleTimeConst);
+            Array.Copy(bytes, 0, buffer, 7, 4);
+            bytes = BitConverter.GetBytes(param.adcStartTimeConst);
+            Array.Copy(bytes, 0, buffer, 11, 4);
+            bytes = BitConverter.GetBytes(param.rampEndTime);
+            Array.Copy(bytes, 0, buffer, 15, 4);
+            bytes = BitConverter.GetBytes(param.freqSlopeConst);
+            Array.Copy(bytes, 0, buffer, 19, 4);
+            bytes = BitConverter.GetBytes(param.txStartTime);
+            Array.Copy(bytes, 0, buffer, 23, 4);
+            bytes = BitConverter.GetBytes(param.numAdcSamples);
             // Only the first two bytes of each GetBytes result are copied. On a little-endian
             // machine these are the low-order bytes, so any wider value is cut to 16 bits.
-            Array.Copy(num, 0, buffer, 27, 2);
-            num = BitConverter.GetBytes(param.digOutSampleRate);
-            Array.Copy(num, 0, buffer, 29, 2);
-            num = BitConverter.GetBytes(param.rxGain);
-            Array.Copy(num, 0, buffer, 31, 2);
+            Array.Copy(bytes, 0, buffer, 27, 2);
+            bytes = BitConverter.GetBytes(param.digOutSampleRate);
+            Array.Copy(bytes, 0, buffer, 29, 2);
+            bytes = BitConverter.GetBytes(param.rxGain);
+            Array.Copy(bytes, 0, buffer, 31, 2);
             // txEnable is cast to short and only its first byte is copied, so just the low 8 bits
             // reach the device.
-            num = BitConverter.GetBytes((short)param.txEnable);
-            Array.Copy(num, 0, buffer, 33, 1);
-            num = BitConverter.GetBytes(param.numLoops);
-            Array.Copy(num, 0, buffer, 34, 2);
-            num = BitConverter.GetBytes(param.framePeriodicity);
-            Array.Copy(num, 0, buffer, 36, 4);
-            num = BitConverter.GetBytes(param.minRangeIndex);
-            Array.Copy(num, 0, buffer, 40, 2);
-            num = BitConverter.GetBytes(param.maxRangeIndex);
-            Array.Copy(num, 0, buffer, 42, 2);
-            num = BitConverter.GetBytes(param.thresholdScale);
-            Array.Copy(num, 0, buffer, 44, 2);
-            num = BitConverter.GetBytes(param.txOutPowerBackoffCode);
-            Array.Copy(num, 0, buffer, 46, 4);
+            bytes = BitConverter.GetBytes((short)param.txEnable);
+            Array.Copy(bytes, 0, buffer, 33, 1);
+            bytes = BitConverter.GetBytes(param.numLoops);
+            Array.Copy(bytes, 0, buffer, 34, 2);
+            bytes = BitConverter.GetBytes(param.framePeriodicity);
+            Array.Copy(bytes, 0, buffer, 36, 4);
+            bytes = BitConverter.GetBytes(param.minRangeIndex);
+            Array.Copy(bytes, 0, buffer, 40, 2);
+            bytes = BitConverter.GetBytes(param.maxRangeIndex);
+            Array.Copy(bytes, 0, buffer, 42, 2);
+            bytes = BitConverter.GetBytes(param.thresholdScale);
+            Array.Copy(bytes, 0, buffer, 44, 2);
+            bytes = BitConverter.GetBytes(param.txOutPowerBackoffCode);
+            Array.Copy(bytes, 0, buffer, 46, 4);
             // The length passed is D_CMD_PARAM, which equals the 50 bytes filled above; it is not
             // the reply code it is named after.
             _SendPackage(D_CMD_PARAM, buffer);
@@ -684,33 +680,33 @@ namespace ETC79GHz
             byte[] buffer = new byte[64];
             buffer[0] = 0x34;
             if (output)
-                buffer[1] = (byte)0x01;
+                buffer[1] = 0x01;
             else
-                buffer[1] = (byte)0x00;
+                buffer[1] = 0x00;
             _SendPackage(2, buffer);
         }
         private void _SendSetLowLimitCmd(int low)
         {
             byte[] buffer = new byte[64];
             buffer[0] = 0x37;
-            byte[] num = BitConverter.GetBytes(low);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(low);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         private void _SendSetHighLimitCmd(int high)
         {
             byte[] buffer = new byte[64];
             buffer[0] = 0x38;
-            byte[] num = BitConverter.GetBytes(high);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(high);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         private void _SendSetFALimitCmd(int limit)
         {
             byte[] buffer = new byte[64];
             buffer[0] = 0x39;
-            byte[] num = BitConverter.GetBytes(limit);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(limit);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         private void _SendReadLimitCmd()
@@ -723,8 +719,8 @@ namespace ETC79GHz
         {
             byte[] buffer = new byte[64];
             buffer[0] = 0x3C;
-            byte[] num = BitConverter.GetBytes(interval);
-            Array.Copy(num, 0, buffer, 1, 2);
+            byte[] bytes = BitConverter.GetBytes(interval);
+            Array.Copy(bytes, 0, buffer, 1, 2);
             _SendPackage(3, buffer);
         }
         private void _SendSetAdjustTimeCmd(AdjustTimeParam param)
@@ -733,16 +729,16 @@ namespace ETC79GHz
             buffer[0] = 0x40;
             // Each field is cut to its first two bytes, the low-order ones on a little-endian
             // machine.
-            byte[] num = BitConverter.GetBytes(param.cntm);
-            Array.Copy(num, 0, buffer, 1, 2);
-            num = BitConverter.GetBytes(param.cntn);
-            Array.Copy(num, 0, buffer, 3, 2);
-            num = BitConverter.GetBytes(param.trig_wait_time);
-            Array.Copy(num, 0, buffer, 5, 2);
-            num = BitConverter.GetBytes(param.cnt_leave_trigger);
-            Array.Copy(num, 0, buffer, 7, 2);
-            num = BitConverter.GetBytes(param.cnt_leave_antifall);
-            Array.Copy(num, 0, buffer, 9, 2);
+            byte[] bytes = BitConverter.GetBytes(param.cntm);
+            Array.Copy(bytes, 0, buffer, 1, 2);
+            bytes = BitConverter.GetBytes(param.cntn);
+            Array.Copy(bytes, 0, buffer, 3, 2);
+            bytes = BitConverter.GetBytes(param.trig_wait_time);
+            Array.Copy(bytes, 0, buffer, 5, 2);
+            bytes = BitConverter.GetBytes(param.cnt_leave_trigger);
+            Array.Copy(bytes, 0, buffer, 7, 2);
+            bytes = BitConverter.GetBytes(param.cnt_leave_antifall);
+            Array.Copy(bytes, 0, buffer, 9, 2);
             // 0x0B is 11 bytes: the command byte plus five 2-byte fields ending at offset 10.
             _SendPackage(0x0B, buffer);
         }
@@ -775,15 +771,14 @@ namespace ETC79GHz
         }
         private void _SendHighLowDataCmd(ushort[] data)
         {
-            int len = data.Length;
             // 513 bytes is the command byte plus 256 values of 2 bytes each.
             byte[] buffer = new byte[513];
             // data must have at least 256 elements or the loop throws IndexOutOfRangeException;
             // elements past the 256th are not sent.
             for (int i = 0; i < 256; ++i)
             {
-                byte[] num = BitConverter.GetBytes(data[i]);
-                Array.Copy(num, 0, buffer, 1 + i * 2, 2);
+                byte[] bytes = BitConverter.GetBytes(data[i]);
+                Array.Copy(bytes, 0, buffer, 1 + i * 2, 2);
             }
             buffer[0] = 0x46;
             _SendPackage(buffer.Length, buffer);
@@ -853,8 +848,8 @@ namespace ETC79GHz
         {
             byte[] buffer = new byte[64];
             buffer[0] = 0x6D;
-            byte[] num = BitConverter.GetBytes(time);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(time);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         private void _SendReadTimeCalCmd()
@@ -868,19 +863,17 @@ namespace ETC79GHz
             byte[] buffer = new byte[64];
             // The left width is sent negated, so SetLeftWidth(1.5f) puts -1.5 on the wire, while
             // the right width is sent unchanged.
-            float width2 = (float)width * (-1);
             buffer[0] = 0x25;
-            byte[] num = BitConverter.GetBytes(width2);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(-width);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         private void _SendSetRightWidthCmd(float width)
         {
             byte[] buffer = new byte[64];
-            float width2 = (float)width;
             buffer[0] = 0x26;
-            byte[] num = BitConverter.GetBytes(width2);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(width);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         private void _SendSetRodPosCmd(RodPos pos)
@@ -893,10 +886,9 @@ namespace ETC79GHz
         private void _SendSetSensitivityCmd(float s)
         {
             byte[] buffer = new byte[64];
-            float st = (float)s;
             buffer[0] = 0x28;
-            byte[] num = BitConverter.GetBytes(st);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(s);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
         /// <summary>
@@ -906,10 +898,9 @@ namespace ETC79GHz
         private void _SendSetDetRangeMinCmd(float r)
         {
             byte[] buffer = new byte[64];
-            float range = (float)r;
             buffer[0] = 0x29;
-            byte[] num = BitConverter.GetBytes(range);
-            Array.Copy(num, 0, buffer, 1, 4);
+            byte[] bytes = BitConverter.GetBytes(r);
+            Array.Copy(bytes, 0, buffer, 1, 4);
             _SendPackage(5, buffer);
         }
 
@@ -1012,9 +1003,9 @@ namespace ETC79GHz
         {
             // All blocking reads share this shape. cmdBytes is zeroed before sending, so a reply
             // code left from an earlier request is not taken as this answer. Each attempt waits
-            // 3000 ms and num > 2 stops the loop, so the request goes out three times and the call
+            // 3000 ms and retry > 2 stops the loop, so the request goes out three times and the call
             // can block for about 9 s.
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1030,8 +1021,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2)
+                    ++retry;
+                    if (retry > 2)
                         break;
                     t.Begin();
                     _SendReadVersionCmd();
@@ -1055,7 +1046,7 @@ namespace ETC79GHz
         /// <returns>序列号.</returns>
         public string GetSN()
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1072,8 +1063,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2)
+                    ++retry;
+                    if (retry > 2)
                         break;
                     t.Begin();
                     _SendGetSNCmd();
@@ -1088,7 +1079,7 @@ namespace ETC79GHz
         /// <returns>主板序列号.</returns>
         public string GetMBSN()
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1102,8 +1093,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2)
+                    ++retry;
+                    if (retry > 2)
                         break;
                     t.Begin();
                     _SendGetMBSNCmd();
@@ -1134,7 +1125,7 @@ namespace ETC79GHz
         /// <returns>版本号.</returns>
         public string GetWifiVersion()
         {
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1147,8 +1138,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendReadWifiVersionCmd();
                 }
@@ -1172,7 +1163,7 @@ namespace ETC79GHz
         public bool SetWorkMode(WorkMode mode)
         {
             status = 0;
-            int num = 0;
+            int retry = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
             _SendModeCmd(mode);
@@ -1187,8 +1178,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendModeCmd(mode);
                 }
@@ -1206,8 +1197,6 @@ namespace ETC79GHz
             // Returns true as soon as the frame is handed to the transport, with no reply wait. A
             // send failure still yields true.
             status = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             // Encoding.Default is the system ANSI code page, where a non-ASCII character may take
             // two bytes. The encoded name must fit in 63 bytes, and a null name throws.
             byte[] buffer = System.Text.Encoding.Default.GetBytes(name);
@@ -1222,8 +1211,6 @@ namespace ETC79GHz
         public bool SetWiFIPassword(string psw)
         {
             status = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             byte[] buffer = System.Text.Encoding.Default.GetBytes(psw);
             _SendSetWiFiPswCmd(buffer);
             return true;
@@ -1235,8 +1222,6 @@ namespace ETC79GHz
         public bool ResetWiFI()
         {
             status = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendSetWiFiResetCmd();
             return true;
         }
@@ -1252,7 +1237,7 @@ namespace ETC79GHz
         /// <returns></returns>
         public bool SetTimeCal(uint time)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1266,8 +1251,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetTimeCalCmd(time);
                 }
@@ -1277,7 +1262,7 @@ namespace ETC79GHz
         }
         public uint GetTimeCal()
         {
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1291,8 +1276,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2)
+                    ++retry;
+                    if (retry > 2)
                         break;
                     t.Begin();
                     _SendReadTimeCalCmd();
@@ -1309,7 +1294,7 @@ namespace ETC79GHz
         public bool UpdateBK()
         {
             status = 0;
-            int num = 0;
+            int retry = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
             _SendBKUpdateCmd();
@@ -1322,8 +1307,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendBKUpdateCmd();
                 }
@@ -1336,7 +1321,7 @@ namespace ETC79GHz
         /// </summary>
         public bool ClearCounter()
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1350,8 +1335,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendClearCntCmd();
                 }
@@ -1366,7 +1351,7 @@ namespace ETC79GHz
         /// <returns>True or False.</returns>
         public bool SetDetectRange(double range)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1380,8 +1365,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendDetRangeCmd(range);
                 }
@@ -1396,7 +1381,7 @@ namespace ETC79GHz
         /// <returns>True or False.</returns>
         public bool SetFallTime(double time)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1410,8 +1395,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetTimeCmd(time);
                 }
@@ -1422,7 +1407,7 @@ namespace ETC79GHz
 
         public bool SetDiffMan(bool isMan)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1436,8 +1421,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetDManCmd(isMan);
                 }
@@ -1456,7 +1441,7 @@ namespace ETC79GHz
         /// <param name="direction">WorkDirection.</param>
         public bool SetDetDirection(WorkDirection direction)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1470,8 +1455,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetDetDirectionCmd(direction);
                 }
@@ -1488,11 +1473,9 @@ namespace ETC79GHz
         ///设置相关性
         /// </summary>
         /// <param name="col">Correlation.</param>
-        public bool SetDetDirection(Correlation col)
+        public bool SetCorrelation(Correlation col)
         {
-            // This overload shares the name SetDetDirection but sends the correlation command
-            // 0x21. The compiler picks it by the argument type, Correlation versus WorkDirection.
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1506,8 +1489,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetCorrelationCmd(col);
                 }
@@ -1521,7 +1504,7 @@ namespace ETC79GHz
         /// <param name="width">WidthMode.</param>
         public bool SetWidth(WidthMode width)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1535,8 +1518,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetWidthCmd(width);
                 }
@@ -1551,7 +1534,7 @@ namespace ETC79GHz
         /// <returns></returns>
         public bool SetWidth2(float width)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1565,8 +1548,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetWidthCmd2(width);
                 }
@@ -1581,7 +1564,7 @@ namespace ETC79GHz
         /// <returns></returns>
         public bool SetLeftWidth(float width)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1595,8 +1578,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetLeftWidthCmd(width);
                 }
@@ -1611,7 +1594,7 @@ namespace ETC79GHz
         /// <returns></returns>
         public bool SetRightWidth(float width)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1625,8 +1608,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetRightWidthCmd(width);
                 }
@@ -1641,7 +1624,7 @@ namespace ETC79GHz
         /// <returns></returns>
         public bool SetRodPos(RodPos pos)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1655,8 +1638,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetRodPosCmd(pos);
                 }
@@ -1671,7 +1654,7 @@ namespace ETC79GHz
         /// <returns></returns>
         public bool SetSensitivity(float s)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1685,8 +1668,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetSensitivityCmd(s);
                 }
@@ -1701,7 +1684,7 @@ namespace ETC79GHz
         /// <returns></returns>
         public bool setdetectRangeMin(float range)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1715,8 +1698,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) break;
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetDetRangeMinCmd(range);
                 }
@@ -1769,7 +1752,7 @@ namespace ETC79GHz
         /// <returns>计数.</returns>
         public bool ReadCounter()
         {
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1783,8 +1766,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendReadCntCmd();
                 }
@@ -1798,7 +1781,7 @@ namespace ETC79GHz
         /// <returns>工作模式.</returns>
         public bool ReadWorkMode()
         {
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1813,8 +1796,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendReadModeCmd();
                 }
@@ -1828,7 +1811,7 @@ namespace ETC79GHz
         /// <returns>True or False.</returns>
         public bool ReadParameters()
         {
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1841,8 +1824,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendReadParamCmd();
                 }
@@ -1858,8 +1841,6 @@ namespace ETC79GHz
             // Fire-and-forget: the start request is sent and true returned without waiting for any
             // acknowledgement.
             status = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendStartTargetCmd();
             return true;
         }
@@ -1869,8 +1850,6 @@ namespace ETC79GHz
         public bool StopTransTargets()
         {
             status = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendStopTargetCmd();
             // Clears the receive-buffer bookkeeping after asking the device to stop. Bytes left
             // over from the target stream are then not counted as part of the next reply.
@@ -1885,7 +1864,7 @@ namespace ETC79GHz
         public bool EliminateFalseTargets()
         {
             status = 0;
-            int num = 0;
+            int retry = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
             _SendEliminateFalseTargetsCmd();
@@ -1901,8 +1880,8 @@ namespace ETC79GHz
                 // call can block for about 21 s.
                 if (t.End(7000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendEliminateFalseTargetsCmd();
                 }
@@ -1917,7 +1896,7 @@ namespace ETC79GHz
         public bool CancelEliminateTargets()
         {
             status = 0;
-            int num = 0;
+            int retry = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
             _SendCancelEliminateCmd();
@@ -1931,8 +1910,8 @@ namespace ETC79GHz
                 if (status == S_ERROR) return false;
                 if (t.End(7000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendCancelEliminateCmd();
                 }
@@ -1944,8 +1923,6 @@ namespace ETC79GHz
         public bool GetEliminateTargets()
         {
             status = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             // Sends the read request and returns true at once; no reply is awaited here.
             _SendGetEliminateValueCmd();
             return true;
@@ -1967,7 +1944,7 @@ namespace ETC79GHz
         }
         public bool Debug_ReadParameters()
         {
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -1980,8 +1957,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendReadConfigCmd();
                 }
@@ -1991,7 +1968,7 @@ namespace ETC79GHz
         }
         public bool Debug_SetAlarmLimit(int limit)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -2006,8 +1983,8 @@ namespace ETC79GHz
                 // wait; the call resends until three attempts have passed and then returns false.
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetFALimitCmd(limit);
                 }
@@ -2017,7 +1994,7 @@ namespace ETC79GHz
         }
         public bool Debug_SetLowLimit(int limit)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -2030,8 +2007,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetLowLimitCmd(limit);
                 }
@@ -2041,7 +2018,7 @@ namespace ETC79GHz
         }
         public bool Debug_SetHighLimit(int limit)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -2054,8 +2031,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetHighLimitCmd(limit);
                 }
@@ -2065,7 +2042,7 @@ namespace ETC79GHz
         }
         public bool Debug_SetInfoType(InfoType type)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -2078,8 +2055,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetInfoTypeCmd(type);
                 }
@@ -2092,15 +2069,13 @@ namespace ETC79GHz
             // Fire-and-forget like the other Debug_Send methods. Clearing cmdBytes only keeps a
             // later wait from matching an old reply code.
             cmdBytes = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendSetInfoOutputCmd(isOut);
             return true;
         }
         public bool Debug_ReadLimit()
         {
             cmdBytes = 0;
-            int num = 0;
+            int retry = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
             _SendReadLimitCmd();
@@ -2112,8 +2087,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendReadLimitCmd();
                 }
@@ -2123,7 +2098,7 @@ namespace ETC79GHz
         }
         public bool Debug_SetDataInterval(ushort interval)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -2136,8 +2111,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendDataIntervalCmd(interval);
                 }
@@ -2147,7 +2122,7 @@ namespace ETC79GHz
         }
         public bool Debug_SetAdjustTimeParameters(AdjustTimeParam parm)
         {
-            int num = 0;
+            int retry = 0;
             status = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -2160,8 +2135,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendSetAdjustTimeCmd(parm);
                 }
@@ -2171,7 +2146,7 @@ namespace ETC79GHz
         }
         public bool Debug_ReadAdjustTimeParameters()
         {
-            int num = 0;
+            int retry = 0;
             cmdBytes = 0;
             TimeOutWrapper t = new TimeOutWrapper();
             t.Begin();
@@ -2184,8 +2159,8 @@ namespace ETC79GHz
                 }
                 if (t.End(3000))
                 {
-                    ++num;
-                    if (num > 2) break;
+                    ++retry;
+                    if (retry > 2) break;
                     t.Begin();
                     _SendReadAdjustTimeCmd();
                 }
@@ -2196,32 +2171,24 @@ namespace ETC79GHz
         public bool Debug_SendUpdateHighLimitCmd()
         {
             cmdBytes = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendUpdateHighLimitCmd();
             return true;
         }
         public bool Debug_SendUpdateLowLimitCmd()
         {
             cmdBytes = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendUpdateLowLimitCmd();
             return true;
         }
         public bool Debug_SendHighLowLimitCmd(ThresholdType type)
         {
             cmdBytes = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendHighLowLimitCmd(type);
             return true;
         }
         public bool Debug_SendHighLowDataCmd(ushort[] data)
         {
             cmdBytes = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendHighLowDataCmd(data);
             return true;
         }
@@ -2234,24 +2201,18 @@ namespace ETC79GHz
             {
                 memData[i] = 0;
             }
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendReadMemDataCmd(type);
             return true;
         }
         public bool Debug_SendSwitchDataCmd()
         {
             cmdBytes = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendSwitchDataCmd();
             return true;
         }
         public bool Debug_SendSwitchTDataCmd()
         {
             cmdBytes = 0;
-            TimeOutWrapper t = new TimeOutWrapper();
-            t.Begin();
             _SendSwitchTDataCmd();
             return true;
         }
@@ -2303,7 +2264,7 @@ namespace ETC79GHz
         }
         protected InfoData data;
 
-        public InfoData date
+        public InfoData Data
         {
             get { return data; }
         }
@@ -2425,7 +2386,7 @@ namespace ETC79GHz
 
             // The component byte is multiplied by 10 for display, so a byte value of 2 prints as
             // 20.
-            int Component = ((int)buf[6]) * 10;//第7字节，判断主引擎还是20GHz
+            int Component = buf[6] * 10;//第7字节，判断主引擎还是20GHz
             int nType = buf[7];
             int D1 = buf[8];
             int D2 = buf[9];
