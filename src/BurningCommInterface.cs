@@ -163,10 +163,8 @@ namespace ETC79GHz
             // Five header bytes plus the payload must fit in 256, so len may be at most 251 or
             // Array.Copy throws. E.g. len 128 gives length byte 131 and a 133-byte frame.
             byte[] buffer = new byte[256];
-            int i = 0;
-            byte Nu = 0;
             /****计算字节数*/
-            Nu = (byte)(len); //对于长度位为len
+            byte Nu = (byte)len; //对于长度位为len
 
             /****赋值头*/
             buffer[0] = 0xAA;
@@ -176,7 +174,7 @@ namespace ETC79GHz
             Array.Copy(data, 0, buffer, 5, len);
             int byte_sum = 0;
             // Sums the command byte plus Nu payload bytes.
-            for (i = 0; i < Nu + 1; i++)
+            for (int i = 0; i < Nu + 1; i++)
             {
                 byte_sum += buffer[4 + i];
             }
@@ -258,7 +256,6 @@ namespace ETC79GHz
         public override bool ReadStatus(int m, double timeout = G_DELAY)
         {
             int count = 0;
-            byte[] data = null;
             TimeOutWrapper timeOutWrapper = new TimeOutWrapper();
             timeOutWrapper.Begin();
             // Busy-polls. On a thread with a message loop it pumps window messages, so UI event
@@ -270,9 +267,7 @@ namespace ETC79GHz
                 count = this._GetDataSize();
                 if (count >= m)
                 {
-                    data = new byte[count];
-                    byte[] buf = _GetData(count);
-                    Array.Copy(buf, data, buf.Length);
+                    _GetData(count);
                     return true;
                 }
                 else if (timeOutWrapper.End(timeout))

@@ -133,8 +133,7 @@ namespace ETC79GHz
                 }
                 else
                 {
-                    data = new byte[filesize];
-                    Buffer.BlockCopy(alldata, 0, data, 0, (int)filesize);
+                    data = alldata;
                 }
 
                 // Example: 1000 bytes gives 4 full frames (960 bytes) and remainSize 40.
@@ -328,7 +327,7 @@ namespace ETC79GHz
             if (downFilename == null || downFilename.Length == 0)
             {
                 UpgradeBtn.Enabled = false;
-                labelControl1.Text = string.Format(Properties.Localize_Burning.BF_Load_filename);
+                labelControl1.Text = Properties.Localize_Burning.BF_Load_filename;
             }
             else
             {
