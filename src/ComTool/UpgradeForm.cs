@@ -82,7 +82,7 @@ namespace ComTool
                 this.ComDevice.BaudRate = Convert.ToInt32(drpBaudRate.SelectedItem.ToString());
                 // The parity list index is cast directly to Parity, so the list order must follow
                 // the enumeration.
-                this.ComDevice.Parity = (Parity)Convert.ToInt32(drpParity.SelectedIndex.ToString());
+                this.ComDevice.Parity = (Parity)drpParity.SelectedIndex;
                 this.ComDevice.DataBits = Convert.ToInt32(drpDataBits.SelectedItem.ToString());
                 // Stop bits are parsed from the item text and cast, so "1" becomes StopBits.One.
                 this.ComDevice.StopBits = (StopBits)Convert.ToInt32(drpStopBits.SelectedItem.ToString());
@@ -213,7 +213,6 @@ namespace ComTool
             if (openBin.ShowDialog() == DialogResult.OK)
             {
                 textBox1.Text = openBin.FileName;
-                FileInfo FileInfo = new FileInfo(openBin.FileName);
             }
         }
         /// <summary>
@@ -226,13 +225,13 @@ namespace ComTool
             int fileLength = 0;
             int proPageChk = 0;
             int packChk = 0;
-            byte i1 = 0;
+            byte resends = 0;
             byte count = 0;
             int all_file_length = 0;
             byte[] StartUpgradeCmd = { 0x55, 0xAA, 0x01, 0x00, 0xA0, 0xA1 };//发送升级指令
             byte[] EndUpgradeCmd = { 0x55, 0xAA, 0x01, 0x00, 0xA2, 0xA3 };//发送结束指令
             byte[] CopyUpgradeCmd = { 0x55, 0xAA, 0x01, 0x00, 0xA8, 0xA9 };//发送拷贝指令
-            byte[] baseaddr = new byte[1024];
+            byte[] packageData;
             byte[] VersionCmd = { 0x55, 0xAA, 0x01, 0x00, 0x10, 0x11 };//发送版本号读取指令
             if (!File.Exists(write_path))
             {
@@ -348,11 +347,11 @@ namespace ComTool
                     SendBuffer[5] = (byte)(PackageNumber & 0xFF);
                     SendBuffer[6] = (byte)((PackageNumber >> 8) & 0xFF);
 
-                    baseaddr = Read_br.ReadBytes(1024);
+                    packageData = Read_br.ReadBytes(1024);
                     for (int m = 0; m < 1024; m++)
                     {
-                        SendBuffer[7 + m] = baseaddr[m];
-                        proPageChk += baseaddr[m];
+                        SendBuffer[7 + m] = packageData[m];
+                        proPageChk += packageData[m];
                     }
                     packChk = 0;
                     // Sums bytes 2 through 1030 (length, type, number and data). The low byte goes
@@ -374,12 +373,12 @@ namespace ComTool
                     SendBuffer[5] = (byte)(PackageNumber & 0xFF);
                     SendBuffer[6] = (byte)((PackageNumber >> 8) & 0xFF);
 
-                    baseaddr = Read_br.ReadBytes(fileLength);
+                    packageData = Read_br.ReadBytes(fileLength);
 
                     for (int m = 0; m < fileLength; m++)
                     {
-                        SendBuffer[7 + m] = baseaddr[m];
-                        proPageChk += baseaddr[m];
+                        SendBuffer[7 + m] = packageData[m];
+                        proPageChk += packageData[m];
                     }
                     // The last package is always padded to a full 1024 bytes with 0xFF, and the
                     // padding also counts toward the whole-image sum. For example, 300 remaining
@@ -397,7 +396,7 @@ namespace ComTool
                     SendBuffer[1024 + 7] = (byte)(packChk & 0xff);
                 }
                 count = 0;
-                i1 = 0;
+                resends = 0;
                 PackageOK = 0;
                 if (SerOrWifi == 0)
                 {
@@ -422,7 +421,7 @@ namespace ComTool
                         {
                             wifi_send(SendBuffer, 1024 + 2 + 6);
                         }
-                        if (i1++ > 5)
+                        if (resends++ > 5)
                         {
                             this.SendToUI(PackageNumber + ETC79GHz.Properties.Localize_Burning.UF_Upgrade_package_err);
                             Read_fs.Close();
@@ -443,8 +442,8 @@ namespace ComTool
                 // This is the share of the payload sent so far. For a 2500-byte file the steps are
                 // 40, 81 and 100. An empty payload skips this loop, so the division never sees
                 // zero.
-                int bfb = (all_file_length - fileLength) * 100 / all_file_length;
-                ReViewUI(bfb);
+                int percent = (all_file_length - fileLength) * 100 / all_file_length;
+                ReViewUI(percent);
             }
             this.SendToUI(ETC79GHz.Properties.Localize_Burning.UF_Upgrade_checking);
             //发送包完整性确认数据
@@ -722,12 +721,11 @@ namespace ComTool
         {
             Count = 0;
             RecBuffer.Initialize();
-            SocketFlags f = new SocketFlags();
             EndPoint point = new IPEndPoint(IPAddress.Parse(ETC79GHz.Properties.Settings.Default.UnitAddress), ETC79GHz.Properties.Settings.Default.UnitPort);
             try
             {
                 // Every frame goes to the unit's address and port from the settings.
-                client.SendTo(sendbuffer, size, f, point);
+                client.SendTo(sendbuffer, size, SocketFlags.None, point);
             }
             catch (ObjectDisposedException)
             {
