@@ -86,7 +86,7 @@ namespace ETC79GHz
             // Arrows start at 1/9 and 7/9 of Length and are 80 px long. For example, Length 900
             // gives starts at Origin.X+100 and Origin.X+700. Below Length 9 both arrows start at
             // Origin.X.
-            int counter = Length / 9;
+            int step = Length / 9;
             FontFamily fontFamily = new FontFamily("Consolas");
             Font font = new Font(fontFamily, Width / 3, FontStyle.Regular);
             SolidBrush brush = new SolidBrush(Color.Silver);
@@ -114,11 +114,11 @@ namespace ETC79GHz
 
             g.DrawString(Number.ToString() , font, brush, point);
 
-            Point p1 = new Point(Origin.X+counter, Origin.Y + Width / 2);
-            Point p2 = new Point(Origin.X+counter+80, Origin.Y + Width / 2);
+            Point p1 = new Point(Origin.X+step, Origin.Y + Width / 2);
+            Point p2 = new Point(Origin.X+step+80, Origin.Y + Width / 2);
             g.DrawLine(pen, p1, p2);
-            Point p3 = new Point(Origin.X+counter*7, Origin.Y + Width / 2);
-            Point p4 = new Point(Origin.X+counter*7+80, Origin.Y + Width / 2);
+            Point p3 = new Point(Origin.X+step*7, Origin.Y + Width / 2);
+            Point p4 = new Point(Origin.X+step*7+80, Origin.Y + Width / 2);
             g.DrawLine(pen, p3, p4);
             pen.Dispose();
             brush.Dispose();

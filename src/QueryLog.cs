@@ -77,8 +77,8 @@ namespace ETC79GHz
 
             // The range is saved before the read starts, so it is remembered even if the read
             // times out.
-            Properties.Settings.Default.startRec = Convert.ToInt32(this.te_startRec.Text);
-            Properties.Settings.Default.endRec = Convert.ToInt32(this.te_endRec.Text);
+            Properties.Settings.Default.startRec = start;
+            Properties.Settings.Default.endRec = end;
             Properties.Settings.Default.Save();
 
             Thread td = new Thread(delegate()

@@ -382,30 +382,29 @@ namespace ETC79GHz
 
 
             //  画间隔刻度 | | | | | |
-            int internal_chi = (int)System.Math.Round(pixelPerMeter * SCALE);
-            // internal_chi is one metre in pixels and must be at least 1, or this divides by zero
+            int tickSpacing = (int)System.Math.Round(pixelPerMeter * SCALE);
+            // tickSpacing is one metre in pixels and must be at least 1, or this divides by zero
             // (pixelPerMeter below 0.5). With Width 700, RadarPos.X 389 and 57 px: 311 / 57 + 1 =
             // 6, so ticks for 1 to 5 m.
-            int stepCount = (Width - RadarPos.X) / internal_chi + 1;
+            int stepCount = (Width - RadarPos.X) / tickSpacing + 1;
             int i;
 
             // Each pass draws the same metre tick on both sides of the radar, labelled 35 px above
             // the lane. The -10 shifts the text left so it sits roughly over the tick.
             for (i = 1; i < stepCount; i++)
             {
-                g.DrawLine(MiddlePen, new System.Drawing.Point(RadarPos.X + (i) * internal_chi, Origin.Y - 20),
-                           new System.Drawing.Point(RadarPos.X + (i) * internal_chi, Origin.Y + Height + 20));
+                g.DrawLine(MiddlePen, new System.Drawing.Point(RadarPos.X + (i) * tickSpacing, Origin.Y - 20),
+                           new System.Drawing.Point(RadarPos.X + (i) * tickSpacing, Origin.Y + Height + 20));
 
                 string str = string.Format("{0}m", i);
                 g.DrawString(str, font, System.Drawing.Brushes.Silver,
-                    new System.Drawing.Point(RadarPos.X - 10 + (i) * internal_chi, Origin.Y - 35));
+                    new System.Drawing.Point(RadarPos.X - 10 + (i) * tickSpacing, Origin.Y - 35));
 
-                g.DrawLine(MiddlePen, new System.Drawing.Point(RadarPos.X - i * internal_chi, Origin.Y - 20),
-                          new System.Drawing.Point(RadarPos.X - i * internal_chi, Origin.Y + Height + 20));
+                g.DrawLine(MiddlePen, new System.Drawing.Point(RadarPos.X - i * tickSpacing, Origin.Y - 20),
+                          new System.Drawing.Point(RadarPos.X - i * tickSpacing, Origin.Y + Height + 20));
 
-                string str2 = string.Format("{0}m", i);
-                g.DrawString(str2, font, System.Drawing.Brushes.Silver,
-                    new System.Drawing.Point(RadarPos.X - 10 - i * internal_chi, Origin.Y - 35));
+                g.DrawString(str, font, System.Drawing.Brushes.Silver,
+                    new System.Drawing.Point(RadarPos.X - 10 - i * tickSpacing, Origin.Y - 35));
             }
 
             //  画箭头
@@ -442,18 +441,12 @@ namespace ETC79GHz
             System.Drawing.Point p3 = new System.Drawing.Point(pos.X + (int)System.Math.Round(pixelPerMeter * trigWidth), pos.Y + _detection_distance);
             System.Drawing.Point p4 = new System.Drawing.Point(pos.X + (int)System.Math.Round(pixelPerMeter * trigWidth), pos.Y + _scan_distance);
 
-            // Same coordinates as p1..p4, paired differently to give the horizontal edges.
-            System.Drawing.Point p11 = new System.Drawing.Point(pos.X + (int)System.Math.Round(pixelPerMeter * trigRange), pos.Y + _detection_distance);
-            System.Drawing.Point p21 = new System.Drawing.Point(pos.X + (int)System.Math.Round(pixelPerMeter * trigRange), pos.Y + _scan_distance);
-            System.Drawing.Point p31 = new System.Drawing.Point(pos.X + (int)System.Math.Round(pixelPerMeter * trigWidth), pos.Y + _detection_distance);
-            System.Drawing.Point p41 = new System.Drawing.Point(pos.X + (int)System.Math.Round(pixelPerMeter * trigWidth), pos.Y + _scan_distance);
-
             // The first two lines are the vertical edges, the last two the horizontal ones at the
             // max and min distance.
             g.DrawLine(SolidPen, p1, p2);
             g.DrawLine(SolidPen, p3, p4);
-            g.DrawLine(SolidPen, p11, p31);
-            g.DrawLine(SolidPen, p21, p41);
+            g.DrawLine(SolidPen, p1, p3);
+            g.DrawLine(SolidPen, p2, p4);
 
             sb.Dispose();
         }
